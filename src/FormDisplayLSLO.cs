@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SYLELIN.Sdoct.Coreco.Api;
+using CZM.Sdoct.Coreco.Api;
 
 namespace AlbeVik
 {

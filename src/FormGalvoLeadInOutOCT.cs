@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SYLELIN.Sdoct.Coreco.Api;
+using CZM.Sdoct.Coreco.Api;
 
 namespace AlbeVik
 {

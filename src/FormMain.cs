@@ -605,6 +605,7 @@ namespace AlbeVik
             // 
             // checkBoxEnableLSLO
             // 
+            this.checkBoxEnableLSLO.Checked = true;
             this.checkBoxEnableLSLO.Location = new System.Drawing.Point(-1, 0);
             this.checkBoxEnableLSLO.Name = "checkBoxEnableLSLO";
             this.checkBoxEnableLSLO.Size = new System.Drawing.Size(64, 16);
@@ -892,6 +893,7 @@ namespace AlbeVik
             // 
             // checkBoxEnableOCT
             // 
+            this.checkBoxEnableOCT.Checked = true;
             this.checkBoxEnableOCT.Location = new System.Drawing.Point(-1, 0);
             this.checkBoxEnableOCT.Name = "checkBoxEnableOCT";
             this.checkBoxEnableOCT.Size = new System.Drawing.Size(64, 16);

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CZM.Sdoct.Coreco.Api;
-using CZM.Sdoct.Coreco.Api.FrodoLSLO;
+using static CZM.Sdoct.Coreco.Api.FrodoLSLO;
 
 namespace AlbeVik {
     public class FormTrackingPrms : Form {

@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AlbeVik.Tests
+{
+    /// <summary>
+    /// Starts FormMain as the program does, on a thread of its own, with the working folder one
+    /// below the camera configuration files; answers the modal boxes and dialogs it opens.
+    /// </summary>
+    public sealed class Session
+    {
+        public FormMain Main;
+        public string Folder;
+        /// <summary>Caption and text of every message box, in order.</summary>
+        public readonly List<string> Boxes = new List<string>();
+        /// <summary>Paths to answer the next file dialogs with, in order.</summary>
+        public readonly Queue<string> Files = new Queue<string>();
+        /// <summary>A test's handling of a dialog that FormMain opens; the dialog must close.</summary>
+        public Action<Form> OnDialog;
+
+        readonly HashSet<Form> seen = new HashSet<Form>();
+        System.Windows.Forms.Timer timer;
+        Exception error;
+
+        public static void Run(Action<Session> body, params string[] cameraFiles)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                Session session = new Session();
+                try
+                {
+                    session.Start(cameraFiles.Length > 0 ? cameraFiles : new[] { "CameraOCT.ccf", "CameraLSLO.ccf" });
+                    body(session);
+                    session.Check();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                finally
+                {
+                    session.Stop();
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(TimeSpan.FromMinutes(2)))
+                throw new TimeoutException("The session did not end");
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        void Start(string[] cameraFiles)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "albevik-" + Guid.NewGuid().ToString("N"));
+            Folder = Path.Combine(root, "work");
+            Directory.CreateDirectory(Folder);
+            foreach (string file in cameraFiles)
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(root, file));
+            Environment.CurrentDirectory = Folder;
+
+            timer = new System.Windows.Forms.Timer { Interval = 20 };
+            timer.Tick += Answer;
+            timer.Start();
+            Main = new FormMain();
+            Main.Show();
+            Pump(100);
+        }
+
+        void Stop()
+        {
+            if (Main != null && !Main.IsDisposed)
+                Main.Close();
+            if (timer != null)
+                timer.Dispose();
+            Environment.CurrentDirectory = Path.GetTempPath();
+        }
+
+        /// <summary>Message boxes are read and closed, file dialogs answered from Files, other dialogs handed to OnDialog.</summary>
+        void Answer(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form == Main || !form.Visible || !form.Modal || !seen.Add(form))
+                    continue;
+                if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Boxes.Add(form.Text + ": " + (text != null ? text.GetValue(form) : ""));
+                    form.BeginInvoke(new Action(form.Close));
+                }
+                else if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+                {
+                    List<Control> controls = All(form).ToList();
+                    ComboBox name = controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
+                    name.Text = Files.Count > 0 ? Files.Dequeue() : "";
+                    Button button = controls.OfType<Button>().First(b => name.Text == "" ? b.Text == "Cancel" : b.Text == "Save" || b.Text == "Open");
+                    form.BeginInvoke(new Action(button.PerformClick));
+                }
+                else if (OnDialog != null && !(form is FormAbort))
+                {
+                    Form dialog = form;
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            OnDialog(dialog);
+                        }
+                        catch (Exception failure)
+                        {
+                            error = error ?? failure;
+                            dialog.Close();
+                        }
+                    }));
+                }
+            }
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                    yield return grandChild;
+            }
+        }
+
+        /// <summary>Rethrows what failed inside a dialog.</summary>
+        public void Check()
+        {
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        public void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>Lets the window run until the condition holds; fails after the timeout.</summary>
+        public void Until(Func<bool> condition, string what, int milliseconds = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "Timed out waiting for " + what);
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>A private field of a form: a control, or the form's state.</summary>
+        public static T Get<T>(object form, string name)
+        {
+            FieldInfo field = form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            Assert.True(field != null, "No field " + name);
+            return (T)field.GetValue(form);
+        }
+
+        public T Get<T>(string name)
+        {
+            return Get<T>(Main, name);
+        }
+
+        /// <summary>Clicks a button the way a user does: nothing happens while it is disabled.</summary>
+        public void Click(string button)
+        {
+            Click(Main, button);
+        }
+
+        public void Click(Form form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+            Application.DoEvents();
+            Check();
+        }
+
+        /// <summary>Runs a handler of a form directly, as its control's event does.</summary>
+        public static void Invoke(object form, string handler)
+        {
+            MethodInfo method = form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.True(method != null, "No handler " + handler);
+            method.Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        public string Messages(string listBox)
+        {
+            return string.Join("\n", Get<ListBox>(listBox).Items.Cast<object>());
+        }
+    }
+}

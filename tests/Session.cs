@@ -24,12 +24,13 @@ namespace AlbeVik.Tests
         public readonly List<string> Boxes = new List<string>();
         /// <summary>Paths to answer the next file dialogs with, in order.</summary>
         public readonly Queue<string> Files = new Queue<string>();
-        /// <summary>A test's handling of a dialog that FormMain opens; the dialog must close.</summary>
+        /// <summary>A test's handling of the dialogs that FormMain opens (FormAbort closes itself).</summary>
         public Action<Form> OnDialog;
 
         readonly HashSet<Form> seen = new HashSet<Form>();
         System.Windows.Forms.Timer timer;
         Exception error;
+        string root;
 
         public static void Run(Action<Session> body, params string[] cameraFiles)
         {
@@ -63,7 +64,7 @@ namespace AlbeVik.Tests
 
         void Start(string[] cameraFiles)
         {
-            string root = Path.Combine(Path.GetTempPath(), "albevik-" + Guid.NewGuid().ToString("N"));
+            root = Path.Combine(Path.GetTempPath(), "albevik-" + Guid.NewGuid().ToString("N"));
             Folder = Path.Combine(root, "work");
             Directory.CreateDirectory(Folder);
             foreach (string file in cameraFiles)
@@ -85,6 +86,8 @@ namespace AlbeVik.Tests
             if (timer != null)
                 timer.Dispose();
             Environment.CurrentDirectory = Path.GetTempPath();
+            if (root != null)
+                Directory.Delete(root, true);
         }
 
         /// <summary>Message boxes are read and closed, file dialogs answered from Files, other dialogs handed to OnDialog.</summary>
@@ -108,7 +111,7 @@ namespace AlbeVik.Tests
                     Button button = controls.OfType<Button>().First(b => name.Text == "" ? b.Text == "Cancel" : b.Text == "Save" || b.Text == "Open");
                     form.BeginInvoke(new Action(button.PerformClick));
                 }
-                else if (OnDialog != null && !(form is FormAbort))
+                else if (OnDialog != null)
                 {
                     Form dialog = form;
                     form.BeginInvoke(new Action(() =>
@@ -198,6 +201,39 @@ namespace AlbeVik.Tests
             MethodInfo method = form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
             Assert.True(method != null, "No handler " + handler);
             method.Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        /// <summary>The OCT or LSLO camera of the board that FormMain drives.</summary>
+        public dynamic Camera(string camera)
+        {
+            return camera == "OCT" ? (object)Main.Frodo.OCT : Main.Frodo.LSLO;
+        }
+
+        /// <summary>The 8-bit pixels of the frame that FormMain shows.</summary>
+        public byte[] Frame(string camera)
+        {
+            int width = 0, height = 0;
+            Assert.True(Camera(camera).GetFrameWidth(ref width) && Camera(camera).GetFrameHeight(ref height));
+            byte[] frame = new byte[width * height];
+            Assert.True(Camera(camera).ReadFrameRect(Get<int>("curFrameIndex" + camera), 0, 0, width, height, frame));
+            return frame;
+        }
+
+        /// <summary>What the camera's panel shows now.</summary>
+        public System.Drawing.Bitmap Panel(string camera)
+        {
+            Control panel = Get<Control>("panel" + camera);
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(panel.Width, panel.Height);
+            panel.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, panel.Width, panel.Height));
+            return bitmap;
+        }
+
+        /// <summary>Snaps frames with the camera's Snap button; FormAbort closes itself when they are in.</summary>
+        public void Snap(string camera, int frames)
+        {
+            Get<NumericUpDown>("numericUpDownSnapCount" + camera).Value = frames;
+            Click("buttonSnap" + camera);
+            Until(() => Get<TextBox>("textBoxFrameCount" + camera).Text.StartsWith(frames + (frames > 1 ? " : " : "")), frames + " frames counted");
         }
 
         public string Messages(string listBox)

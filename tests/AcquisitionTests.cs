@@ -53,7 +53,7 @@ namespace AlbeVik.Tests
         {
             Session.Run(s =>
             {
-                s.OnDialog = form => s.Click(form, "buttonAbort");
+                s.Dialog<FormAbort>(form => s.Click(form, "buttonAbort"));
                 s.Get<NumericUpDown>("numericUpDownSnapCountOCT").Value = 1000;
                 s.Click("buttonSnapOCT");
                 Assert.False(s.Main.Frodo.OCT.IsAcquiring());

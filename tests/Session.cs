@@ -24,8 +24,7 @@ namespace AlbeVik.Tests
         public readonly List<string> Boxes = new List<string>();
         /// <summary>Paths to answer the next file dialogs with, in order.</summary>
         public readonly Queue<string> Files = new Queue<string>();
-        /// <summary>A test's handling of the dialogs that FormMain opens (FormAbort closes itself).</summary>
-        public Action<Form> OnDialog;
+        readonly Dictionary<Type, Action<Form>> dialogs = new Dictionary<Type, Action<Form>>();
 
         readonly HashSet<Form> seen = new HashSet<Form>();
         System.Windows.Forms.Timer timer;
@@ -68,8 +67,11 @@ namespace AlbeVik.Tests
             Folder = Path.Combine(root, "work");
             Directory.CreateDirectory(Folder);
             foreach (string file in cameraFiles)
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(root, file));
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Session).Assembly.Location), file), Path.Combine(root, file));
             Environment.CurrentDirectory = Folder;
+            // Mono's file dialogs fall back to the desktop folder once the last folder they showed
+            // is gone, and refuse every answer while that folder does not exist.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 
             timer = new System.Windows.Forms.Timer { Interval = 20 };
             timer.Tick += Answer;
@@ -93,6 +95,7 @@ namespace AlbeVik.Tests
         /// <summary>Message boxes are read and closed, file dialogs answered from Files, other dialogs handed to OnDialog.</summary>
         void Answer(object sender, EventArgs e)
         {
+            seen.RemoveWhere(form => !form.Visible);
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (form == Main || !form.Visible || !form.Modal || !seen.Add(form))
@@ -111,14 +114,14 @@ namespace AlbeVik.Tests
                     Button button = controls.OfType<Button>().First(b => name.Text == "" ? b.Text == "Cancel" : b.Text == "Save" || b.Text == "Open");
                     form.BeginInvoke(new Action(button.PerformClick));
                 }
-                else if (OnDialog != null)
+                else if (dialogs.ContainsKey(form.GetType()))
                 {
                     Form dialog = form;
                     form.BeginInvoke(new Action(() =>
                     {
                         try
                         {
-                            OnDialog(dialog);
+                            dialogs[dialog.GetType()](dialog);
                         }
                         catch (Exception failure)
                         {
@@ -128,6 +131,12 @@ namespace AlbeVik.Tests
                     }));
                 }
             }
+        }
+
+        /// <summary>How the test handles the next dialogs of a type that FormMain opens; the handler must close them (FormAbort closes itself).</summary>
+        public void Dialog<T>(Action<T> handle) where T : Form
+        {
+            dialogs[typeof(T)] = form => handle((T)form);
         }
 
         static IEnumerable<Control> All(Control parent)

@@ -1719,10 +1719,10 @@ namespace AlbeVik
 				// Fractional input position that row i samples around. It is not rounded here,
 				// because the kernel below uses its distance to each integer tap position.
 				double wavelength = ((resamplingCurve[3] * omega + resamplingCurve[2]) * omega + resamplingCurve[1]) * omega + resamplingCurve[0];
-				// Centres the tap window on the position. width / 2 is integer division on uint,
-				// so with width 8 and a position of 1028.1 the start is 1029 - 4 = 1025.
-				resamplingStart[i] = (ushort)(Math.Ceiling(wavelength) - width / 2);
-				if (resamplingStart[i] < 0) resamplingStart[i] = 0;
+				// Centres the tap window on the position, clamped at 0 before the cast to ushort.
+				// width / 2 is integer division on uint, so with width 8 and a position of 1028.1
+				// the start is 1029 - 4 = 1025.
+				resamplingStart[i] = (ushort)Math.Max(0.0, Math.Ceiling(wavelength) - width / 2);
 				// Moves the window back so it ends at or before `length`. For example, with length
 				// 2048 and width 8, any start of 2040 or more becomes 2040.
 				if (resamplingStart[i] + width >= length) resamplingStart[i] = (ushort)(length - width);

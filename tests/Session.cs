@@ -95,11 +95,19 @@ namespace AlbeVik.Tests
         /// <summary>Message boxes are read and closed, file dialogs answered from Files, other dialogs handed to OnDialog.</summary>
         void Answer(object sender, EventArgs e)
         {
-            seen.RemoveWhere(form => !form.Visible);
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (form == Main || !form.Visible || !form.Modal || !seen.Add(form))
                     continue;
+                // A dialog form may be shown again before the next tick: forget it once hidden.
+                Form shown = form;
+                EventHandler hidden = null;
+                hidden = (o, a) =>
+                {
+                    seen.Remove(shown);
+                    shown.VisibleChanged -= hidden;
+                };
+                form.VisibleChanged += hidden;
                 if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
                 {
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);

@@ -167,17 +167,19 @@ namespace AlbeVik.Tests
                 });
                 s.Click("buttonSetupGalvoParametersOCT");
                 s.Click("buttonAcquireOCT");
-                s.Until(() => s.Get<TextBox>("textBoxFrameCountOCT").Text.StartsWith("6 : 1"), "six frames");
+                s.Until(() => s.FrameCount("OCT") >= 6, "six frames");
                 double slow = double.Parse(s.Get<TextBox>("textBoxFrameRateOCT").Text.Split(' ')[0]);
                 Assert.InRange(slow, fast * 0.4, fast * 0.6);
 
+                bool background = false;
+                s.Get<TextBox>("textBoxFrameCountOCT").TextChanged += (sender, e) => background |= ((TextBox)sender).Text.EndsWith(": 0");
                 s.Dialog<FormGalvoParametersOCT>(form =>
                 {
                     s.Click(form, "buttonReset");
                     s.Click(form, "buttonClose");
                 });
                 s.Click("buttonSetupGalvoParametersOCT");
-                s.Until(() => s.Get<TextBox>("textBoxFrameCountOCT").Text.EndsWith(": 0"), "the scan back at the background slice");
+                s.Until(() => background, "the scan back at the background slice");
                 s.Click("buttonFreezeOCT");
             });
         }

@@ -250,7 +250,14 @@ namespace AlbeVik.Tests
         {
             Get<NumericUpDown>("numericUpDownSnapCount" + camera).Value = frames;
             Click("buttonSnap" + camera);
-            Until(() => Get<TextBox>("textBoxFrameCount" + camera).Text.StartsWith(frames + (frames > 1 ? " : " : "")), frames + " frames counted");
+            Until(() => FrameCount(camera) == frames, frames + " frames counted");
+        }
+
+        /// <summary>The frame count that FormMain shows for a camera ("count : slice").</summary>
+        public int FrameCount(string camera)
+        {
+            string text = Get<TextBox>("textBoxFrameCount" + camera).Text.Split(' ')[0];
+            return text == "" ? 0 : int.Parse(text);
         }
 
         public string Messages(string listBox)

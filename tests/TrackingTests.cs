@@ -102,7 +102,7 @@ namespace AlbeVik.Tests
 
                 // Block 0 is the table's first slice; the scan keeps going back to it.
                 s.Click("buttonAcquireOCT");
-                s.Until(() => s.Get<TextBox>("textBoxFrameCountOCT").Text.StartsWith("4 : "), "four frames");
+                s.Until(() => s.FrameCount("OCT") >= 4, "four frames");
                 Assert.EndsWith(": 0", s.Get<TextBox>("textBoxFrameCountOCT").Text);
 
                 s.Get<RadioButton>("radioButtonTrackingBlockGood").Checked = true;

@@ -228,7 +228,7 @@ namespace CZM.Sdoct.Coreco.Api
         internal uint CurrentBlock()
         {
             int table = galvo.ScanTable;
-            if (table != galvo.Active || table >= Tracking.Length)
+            if (table != galvo.Active || table >= Tracking.Length || table >= galvo.Tables.Length)
                 return 0;
             uint blocks = 0;
             GetGalvoTableBlockNumber((uint)table, ref blocks);

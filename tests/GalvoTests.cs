@@ -61,6 +61,39 @@ namespace AlbeVik.Tests
         }
 
         [Fact]
+        public void OnlyAnUploadedTableReachesTheBoard()
+        {
+            Session.Run(s =>
+            {
+                string lastLeadIn = null;
+                s.Dialog<FormGalvoLeadInOutOCT>(form =>
+                {
+                    DataTable leadIn = Session.Get<DataTable>(form, "dataTableGalvoLeadIn");
+                    lastLeadIn = (string)leadIn.Rows[leadIn.Rows.Count - 1]["Value"];
+                    s.Click(form, "buttonClose");
+                });
+                s.Dialog<FormGalvoParametersOCT>(form =>
+                {
+                    Set(form, "numericUpDownModifyStartValueX", 1000);
+                    s.Click(form, "buttonModifyPositionX");
+                    s.Click(form, "buttonClose");
+                });
+                s.Click("buttonSetupGalvoParametersOCT");
+                s.Click("buttonSetupGalvoLeadInOutOCT");
+                Assert.Equal("0.0000000", lastLeadIn);
+
+                s.Dialog<FormGalvoParametersOCT>(form =>
+                {
+                    s.Click(form, "buttonUpload");
+                    s.Click(form, "buttonClose");
+                });
+                s.Click("buttonSetupGalvoParametersOCT");
+                s.Click("buttonSetupGalvoLeadInOutOCT");
+                Assert.Equal((1000 / 65535.0).ToString("0.0000000"), lastLeadIn);
+            });
+        }
+
+        [Fact]
         public void OctStartOfFrameEditSpreadsItsFlagsOverOneFrame()
         {
             Session.Run(s =>

@@ -92,7 +92,7 @@ namespace AlbeVik.Tests
                 Directory.Delete(root, true);
         }
 
-        /// <summary>Message boxes are read and closed, file dialogs answered from Files, other dialogs handed to OnDialog.</summary>
+        /// <summary>Message boxes are read and closed, file dialogs answered from Files, other dialogs handed to their Dialog handler.</summary>
         void Answer(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())

@@ -92,7 +92,7 @@ namespace CZM.Sdoct.Coreco.Api
         public bool IsCameraDetected() { return camera.IsInit; }
         public bool IsAcquiring() { return camera.IsAcquiring(); }
         public bool Acquire() { return camera.Acquire(0); }
-        public bool Acquire(uint count) { return count > 0 ? camera.Acquire(count) : board.Fail(Frodo.ErrorArgument, "Snap needs at least one frame"); }
+        public bool Acquire(uint count) { return camera.Snap(count); }
         public bool Freeze() { return camera.Freeze(); }
         public bool Abort() { return camera.Abort(); }
         public bool GetAcqStatistics(ref AcqStatistics stats) { return camera.GetAcqStatistics(ref stats); }
@@ -106,8 +106,7 @@ namespace CZM.Sdoct.Coreco.Api
 
         public bool BitBlt(Graphics graphics, int x, int y, int w, int h, int index, int srcX, int srcY, int options)
         {
-            bool rotated = (options & 3) != 0;
-            return camera.Blt(graphics, x, y, w, h, index, srcX, srcY, rotated ? h : w, rotated ? w : h, options);
+            return camera.BitBlt(graphics, x, y, w, h, index, srcX, srcY, options);
         }
 
         public bool StretchBlt(Graphics graphics, int x, int y, int w, int h, int index, int srcX, int srcY, int srcW, int srcH, int options)

@@ -27,6 +27,8 @@ namespace AlbeVik.Tests
         readonly Dictionary<Type, Action<Form>> dialogs = new Dictionary<Type, Action<Form>>();
 
         readonly HashSet<Form> seen = new HashSet<Form>();
+        /// <summary>Every form FormMain opened: disposed at the end, since Mono's finalizer of an undisposed dialog fails once GDI+ is shut down.</summary>
+        readonly HashSet<Form> opened = new HashSet<Form>();
         System.Windows.Forms.Timer timer;
         Exception error;
         string root;
@@ -83,6 +85,8 @@ namespace AlbeVik.Tests
 
         void Stop()
         {
+            foreach (Form form in opened)
+                form.Dispose();
             if (Main != null && !Main.IsDisposed)
                 Main.Close();
             if (timer != null)
@@ -97,6 +101,8 @@ namespace AlbeVik.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
+                if (form != Main)
+                    opened.Add(form);
                 if (form == Main || !form.Visible || !form.Modal || !seen.Add(form))
                     continue;
                 // A dialog form may be shown again before the next tick: forget it once hidden.

@@ -179,6 +179,7 @@ namespace AlbeVik
                 // to OCT.
                 SetBrightnessContrast();
             }
+            UpdatePanel();
 
             UpdateUI();
         }

@@ -2433,8 +2433,9 @@ namespace AlbeVik
                     if(surfaceHeight < panelOCT.Height)
                         graphic.FillRectangle(Brushes.Black, 0, surfaceHeight, panelOCT.Width, panelOCT.Height - surfaceHeight);
 
+                    // R 270 lays the picture against the panel's right edge, so the strip left of it is filled.
                     if(surfaceWidth < panelOCT.Width)
-                        graphic.FillRectangle(Brushes.Black, surfaceWidth, 0, panelOCT.Width - surfaceWidth, panelOCT.Height);
+                        graphic.FillRectangle(Brushes.Black, (formDisplayOCT.BltOptions & BLT_REFLECT_UP_DOWN) != 0 ? 0 : surfaceWidth, 0, panelOCT.Width - surfaceWidth, panelOCT.Height);
                 }
                 //
                 // Display with zoom
@@ -2850,8 +2851,9 @@ namespace AlbeVik
                     if(frameHeight < panelLSLO.Height)
                         graphic.FillRectangle(Brushes.Black, 0, frameHeight, panelLSLO.Width, panelLSLO.Height - frameHeight);
 
+                    // R 270 lays the picture against the panel's right edge, so the strip left of it is filled.
                     if(frameWidth < panelLSLO.Width)
-                        graphic.FillRectangle(Brushes.Black, frameWidth, 0, panelLSLO.Width - frameWidth, panelLSLO.Height);
+                        graphic.FillRectangle(Brushes.Black, formDisplayLSLO.BltOptions == BLT_REFLECT_UP_DOWN ? 0 : frameWidth, 0, panelLSLO.Width - frameWidth, panelLSLO.Height);
                 }
                 //
                 // Display with zoom

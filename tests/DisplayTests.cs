@@ -33,12 +33,16 @@ namespace AlbeVik.Tests
                     for (int y = 0; y < panel.Height; y += 17)
                         Assert.Equal(frame[panel.Height - 1 - y], panel.GetPixel(0, y).R);
 
-                // R 270 runs the rows leftwards from the right edge; FormMain blacks the panel
-                // past the frame's height, which may hide the first rows.
+                // R 270 runs the rows leftwards from the right edge, the first row at the edge;
+                // the strip left of the picture is black.
                 Session.Get<RadioButton>(display, "radioButtonFlip270").Checked = true;
                 using (Bitmap panel = s.Panel(camera))
                     for (int y = 0; y < panel.Height; y += 17)
-                        Assert.Equal(frame[(panel.Width - 1 - 100) * frame.Length / 512 + y], panel.GetPixel(100, y).R);
+                    {
+                        foreach (int x in new[] { 100, panel.Width - 1 })
+                            Assert.Equal(frame[(panel.Width - 1 - x) * frame.Length / 512 + y], panel.GetPixel(x, y).R);
+                        Assert.Equal(Color.Black.ToArgb(), panel.GetPixel(0, y).ToArgb());
+                    }
 
                 Session.Get<RadioButton>(display, "radioButtonFlipNone").Checked = true;
                 Session.Get<TrackBar>(display, "trackBarBrightness").Value = 50;
@@ -86,12 +90,25 @@ namespace AlbeVik.Tests
                     Session.Get<CheckBox>(display, "checkBoxOverlay").Checked = true;
                     using (Bitmap overlay = s.Panel("OCT"))
                         Assert.Contains(new[] { -1, 0, 1 }, d => overlay.GetPixel(width / 2, height / 2 + d).ToArgb() == Color.Aqua.ToArgb());
+                    Session.Get<CheckBox>(display, "checkBoxOverlay").Checked = false;
                 }
 
+                // What the screen shows of row 50 of the frozen frame, once the window has repainted.
+                Control panelOCT = s.Get<Control>("panelOCT");
+                Func<bool> coloured = () =>
+                {
+                    s.Pump(100);
+                    using (Bitmap row = new Bitmap(panelOCT.Width, 1))
+                    {
+                        using (Graphics screen = Graphics.FromImage(row))
+                            screen.CopyFromScreen(panelOCT.PointToScreen(new Point(0, 50)), Point.Empty, row.Size);
+                        return Enumerable.Range(0, row.Width).Any(x => row.GetPixel(x, 0).R != row.GetPixel(x, 0).B);
+                    }
+                };
+                Assert.False(coloured());
                 Session.Get<CheckBox>(display, "checkBoxPseudoColor").Checked = true;
                 Assert.False(Session.Get<TrackBar>(display, "trackBarBrightness").Enabled);
-                using (Bitmap panel = s.Panel("OCT"))
-                    Assert.Contains(Enumerable.Range(0, panel.Width), x => panel.GetPixel(x, 50).R != panel.GetPixel(x, 50).B);
+                Assert.True(coloured(), "the frozen frame turns coloured on the screen");
             });
         }
     }

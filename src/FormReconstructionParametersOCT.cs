@@ -1240,14 +1240,15 @@ namespace AlbeVik
 		}
 
 		/// <summary>
-		/// Reverting Checked after a failure raises this handler again with the opposite state. The
-		/// device is therefore asked to return to the previous setting.
+		/// After a failure Checked is reverted with this handler detached, so a device that refuses
+		/// both states is not asked again and again.
 		/// </summary>
 		private void checkBoxEnableReconstruction_CheckedChanged(object sender, EventArgs e)
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			if (!Frodo.OCT.EnableReconstruction(checkBoxEnableReconstruction.Checked))
 			{
+				checkBoxEnableReconstruction.CheckedChanged -= checkBoxEnableReconstruction_CheckedChanged;
 				if (checkBoxEnableReconstruction.Checked)
 				{
 					MessageBox.Show("Unable to enable OCT reconstruction");
@@ -1259,6 +1260,7 @@ namespace AlbeVik
 					MessageBox.Show("Unable to disable OCT reconstruction");
 					checkBoxEnableReconstruction.Checked = true;
 				}
+				checkBoxEnableReconstruction.CheckedChanged += checkBoxEnableReconstruction_CheckedChanged;
 			}
 			Cursor.Current = Cursors.Default;
 		}
@@ -1305,6 +1307,7 @@ namespace AlbeVik
 					}
 					catch (Exception ex)
 					{
+						sr.Close();
 						MessageBox.Show("The file cannot be read:\n '" + ex.Message + "'");
 						return;
 					}
@@ -1335,7 +1338,11 @@ namespace AlbeVik
 		private void buttonApplyOffset_Click(object sender, EventArgs e)
 		{
 			uint totArrayLength = 0;
-			if (!Frodo.OCT.GetOffsetDataLength(ref totArrayLength)) MessageBox.Show("Unable to get offset data length");
+			if (!Frodo.OCT.GetOffsetDataLength(ref totArrayLength))
+			{
+				MessageBox.Show("Unable to get offset data length");
+				return;
+			}
 			ushort[] offset = new ushort[totArrayLength];
 			if (offset == null)
 			{
@@ -1408,6 +1415,7 @@ namespace AlbeVik
 					}
 					catch (Exception ex)
 					{
+						sr.Close();
 						MessageBox.Show("The file cannot be read:\n '" + ex.Message + "'");
 						return;
 					}
@@ -1509,6 +1517,7 @@ namespace AlbeVik
 					}
 					catch (Exception ex)
 					{
+						sr.Close();
 						MessageBox.Show("The file cannot be read:\n '" + ex.Message + "'");
 						return;
 					}
@@ -1667,7 +1676,11 @@ namespace AlbeVik
 		private void buttonComputeResamplingFactor_Click(object sender, EventArgs e)
 		{
 			uint resamplingFactorLength = 0, resamplingFactorWidth = 0;
-			if (!Frodo.OCT.GetResamplingFactorDataSize(ref resamplingFactorLength, ref resamplingFactorWidth)) MessageBox.Show("Unable to get resampling factor data length and width");
+			if (!Frodo.OCT.GetResamplingFactorDataSize(ref resamplingFactorLength, ref resamplingFactorWidth))
+			{
+				MessageBox.Show("Unable to get resampling factor data length and width");
+				return;
+			}
 			Complex[,] resamplingFactor = new Complex[resamplingFactorLength, resamplingFactorWidth];
 			if (resamplingFactor == null) 
 			{ 
@@ -1685,7 +1698,7 @@ namespace AlbeVik
 			// indices.
 			ComputeResamplingFactorAndStart( resamplingFactorLength, resamplingFactorWidth, resamplingFactor, resamplingStart);
 			if (!Frodo.OCT.SetResamplingStartData(resamplingStart)) return;
-			if (!Frodo.OCT.SetResamplingFactorData(resamplingFactor)) return;
+			if (!Frodo.OCT.SetResamplingFactorData(resamplingFactor)) MessageBox.Show("Unable to set resampling factor data");
 		}
 
 		private void buttonUploadResamplingFactor_Click(object sender, EventArgs e)

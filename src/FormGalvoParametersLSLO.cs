@@ -262,7 +262,8 @@ namespace AlbeVik
 
 			numericUpDownLineTriggerPeriod.Minimum	= 3583;
 			numericUpDownLineTriggerPeriod.Maximum	= 65535;
-			numericUpDownLineTriggerPeriod.Value	= lineTriggerPeriod;
+			// A period that could not be read (0) shows as the minimum; Value below Minimum throws.
+			numericUpDownLineTriggerPeriod.Value	= Math.Max(lineTriggerPeriod, 3583u);
 
 			numericUpDownLineTriggerDelay.Minimum	= 0;
 			numericUpDownLineTriggerDelay.Maximum	= 65535;
@@ -287,6 +288,7 @@ namespace AlbeVik
 			buttonLineTriggerPeriodApply.Enabled	= false;
 			buttonLineTriggerDelayApply.Enabled		= false;
 			buttonLineTriggerDurationApply.Enabled	= false;
+			buttonLineTriggerMethodApply.Enabled	= false;
 
 		}
 
@@ -1424,9 +1426,6 @@ namespace AlbeVik
 			// Reset data grid contents and data source
 			dataGrid.ResetBindings();
 			dataGrid.TableStyles.Clear();
-			// Each call builds a new DataTable. The RowChanged handler attached to the previous
-			// table stays on that table, which the grid no longer shows.
-			dataGrid.DataSource = dataTable;
 
 			// Apply read only, default horizontall alignment
 			// and column headers
@@ -1514,6 +1513,10 @@ namespace AlbeVik
 
 			// Apply data table changes
 			dataTable.EndLoadData();
+			// Each call builds a new DataTable. The RowChanged handler attached to the previous
+			// table stays on that table, which the grid no longer shows. The grid is bound once the
+			// rows are in, since a grid bound before BeginLoadData keeps the row count it saw then.
+			dataGrid.DataSource = dataTable;
 			
 			// Attach row changed event handler -- fires whenever a row or 
 			// multiple rows have changed on data grid

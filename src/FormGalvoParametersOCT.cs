@@ -160,10 +160,11 @@ namespace AlbeVik
 			numericUpDownDefaultPositionY.Value	  = defaultPositionY;
 
 			// 3583 is the lowest line trigger period the spinner allows, and the designer sets the
-			// same value.
+			// same value; a period that could not be read (0) shows as that minimum, since setting
+			// Value below Minimum throws.
 			numericUpDownLineTriggerPeriod.Minimum	= 3583;
 			numericUpDownLineTriggerPeriod.Maximum	= UInt16.MaxValue;
-			numericUpDownLineTriggerPeriod.Value	= lineTriggerPeriod;
+			numericUpDownLineTriggerPeriod.Value	= Math.Max(lineTriggerPeriod, 3583u);
 
 			numericUpDownLineTriggerDelay.Minimum	= 0;
 			numericUpDownLineTriggerDelay.Maximum	= UInt16.MaxValue;
@@ -1913,7 +1914,6 @@ namespace AlbeVik
 
 			dataGrid.ResetBindings();
 			dataGrid.TableStyles.Clear();
-			dataGrid.DataSource = dataTable;
 
 			System.Windows.Forms.DataGridTextBoxColumn entryColStyle = new System.Windows.Forms.DataGridTextBoxColumn();
 			entryColStyle.MappingName = "Entry";
@@ -2012,6 +2012,9 @@ namespace AlbeVik
 			// RowChanged is attached only after the rows are loaded, so the initial fill does not
 			// write every entry back to the device.
 			dataTable.EndLoadData();
+			// The grid is bound once the rows are in, since a grid bound before BeginLoadData keeps
+			// the row count it saw then.
+			dataGrid.DataSource = dataTable;
 
 			// Event handler after dataTable is fully set -> to limit itterations
 			dataTable.RowChanged += new DataRowChangeEventHandler(RowChanged);
@@ -2122,14 +2125,21 @@ namespace AlbeVik
 				}
 			}
 
-			// check repeat start index position
-			if(this.tableRepeatStartIndex >= length)
+			// each table keeps its own repeat start index, not the one of the table shown
+			uint repeatStartIndex = 0;
+			if(!Frodo.OCT.GetGalvoTableRepeatStartIndex(tableIndex, ref repeatStartIndex))
 			{
-				this.tableRepeatStartIndex = 0;
+				MessageBox.Show("Unable to get galvo table repeat start index");
+			}
+
+			// check repeat start index position
+			if(repeatStartIndex >= length)
+			{
+				repeatStartIndex = 0;
 			}
 
 			// init repeat start index
-			if(!Frodo.OCT.SetGalvoTableRepeatStartIndex(tableIndex, tableRepeatStartIndex))
+			if(!Frodo.OCT.SetGalvoTableRepeatStartIndex(tableIndex, repeatStartIndex))
 			{
 				MessageBox.Show("Unable to get galvo table repeat start index");
 			}

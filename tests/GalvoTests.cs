@@ -30,6 +30,8 @@ namespace AlbeVik.Tests
                 FrodoOCT.GalvoTableEntry entry = new FrodoOCT.GalvoTableEntry();
                 s.Dialog<FormGalvoParametersOCT>(form =>
                 {
+                    // The grid shows every entry: the last one can be selected.
+                    Session.Get<DataGrid>(form, "dataGrid").CurrentRowIndex = 1023;
                     s.Files.Enqueue(saved);
                     s.Click(form, "buttonSave");
 
@@ -226,6 +228,7 @@ namespace AlbeVik.Tests
                 string saved = Path.Combine(s.Folder, "lslo.txt");
                 s.Dialog<FormGalvoParametersLSLO>(form =>
                 {
+                    Session.Get<DataGrid>(form, "dataGrid").CurrentRowIndex = 511;
                     s.Files.Enqueue(saved);
                     s.Click(form, "buttonSave");
                     DataTable grid = Session.Get<DataTable>(form, "dataTable");

@@ -274,6 +274,7 @@ namespace AlbeVik
                 MessageBox.Show("Frodo object cannot be initialized." +
                                 "\n\nThis application will now be closed.", "Frodo Error");
                 Close();
+                return;
             }
 
             //
@@ -1794,7 +1795,9 @@ namespace AlbeVik
             panelLSLO.Invalidate(false);
             panelLSLO.Update();
 
-            UpdateUI();
+            // Only the LSLO side: refreshing the OCT side on every LSLO frame would undo the user's
+            // OCT edits (frame height and number, table index) while the LSLO runs.
+            UpdateUILSLO();
         }
 
         void AcqCallbackOCT(AcqCallbackInfoOCT info)
@@ -2480,7 +2483,8 @@ namespace AlbeVik
                     }
 
                     String text = "OCT [ Frame Index:" + curFrameIndexOCT.ToString("0000") + "]";
-                    graphic.DrawString(text, new Font("Arial", 12), Brushes.Aqua, 100.0f, 10.0f, new StringFormat());
+                    using (Font font = new Font("Arial", 12))
+                        graphic.DrawString(text, font, Brushes.Aqua, 100.0f, 10.0f);
                     graphic.DrawLine(Pens.Aqua, 0, 0, frameWidth, frameHeight);
                 }
             }
@@ -2631,8 +2635,8 @@ namespace AlbeVik
                     galvoTableEntry.doReconstruct = galvoTableEntryIndex >= frameHeight ? true : false;
                     // Sweeps x from 0 to 65535 across one frame and y the opposite way. Example:
                     // frameHeight 5 gives x = 0, 16383, 32767, 49151, 65535. A frameHeight of 1
-                    // divides by zero here.
-                    galvoTableEntry.xPosition = Convert.ToUInt16(65535 * (galvoTableEntryIndex % frameHeight) / (frameHeight - 1));
+                    // keeps x at 0.
+                    galvoTableEntry.xPosition = Convert.ToUInt16(65535 * (galvoTableEntryIndex % frameHeight) / Math.Max(frameHeight - 1, 1));
                     galvoTableEntry.yPosition = Convert.ToUInt16(65535 - galvoTableEntry.xPosition);
                     if( !Frodo.OCT.SetGalvoTableEntry(galvoTableIndex, galvoTableEntryIndex, galvoTableEntry) )
                     {
@@ -2841,19 +2845,20 @@ namespace AlbeVik
                 //
                 if( !formDisplayLSLO.FitToWindow )
                 {
-                    // Unlike the OCT path, the fill here uses the unrotated frame size even when
-                    // reflected.
                     Frodo.LSLO.BitBlt(graphic, 0, 0, panelWidth, panelHeight, curFrameIndexLSLO, frameX, frameY, formDisplayLSLO.BltOptions);
 
                     //
                     // Fill the background as needed
                     //
-                    if(frameHeight < panelLSLO.Height)
-                        graphic.FillRectangle(Brushes.Black, 0, frameHeight, panelLSLO.Width, panelLSLO.Height - frameHeight);
+                    // As on the OCT path, a rotated frame's height lies along the panel's width.
+                    int surfaceWidth = angle != 0 ? frameHeight : frameWidth;
+                    int surfaceHeight = angle != 0 ? frameWidth : frameHeight;
+                    if(surfaceHeight < panelLSLO.Height)
+                        graphic.FillRectangle(Brushes.Black, 0, surfaceHeight, panelLSLO.Width, panelLSLO.Height - surfaceHeight);
 
                     // R 270 lays the picture against the panel's right edge, so the strip left of it is filled.
-                    if(frameWidth < panelLSLO.Width)
-                        graphic.FillRectangle(Brushes.Black, formDisplayLSLO.BltOptions == BLT_REFLECT_UP_DOWN ? 0 : frameWidth, 0, panelLSLO.Width - frameWidth, panelLSLO.Height);
+                    if(surfaceWidth < panelLSLO.Width)
+                        graphic.FillRectangle(Brushes.Black, formDisplayLSLO.BltOptions == BLT_REFLECT_UP_DOWN ? 0 : surfaceWidth, 0, panelLSLO.Width - surfaceWidth, panelLSLO.Height);
                 }
                 //
                 // Display with zoom
@@ -2895,7 +2900,8 @@ namespace AlbeVik
                     }
 
                     String text = "LSLO [ Frame Index:" + curFrameIndexLSLO.ToString("0000") + "]";
-                    graphic.DrawString(text, new Font("Arial", 12), Brushes.Aqua, 100.0f, 10.0f, new StringFormat());
+                    using (Font font = new Font("Arial", 12))
+                        graphic.DrawString(text, font, Brushes.Aqua, 100.0f, 10.0f);
                     graphic.DrawLine(Pens.Aqua, 0, 0, frameWidth, frameHeight);
                 }
             }
@@ -3298,6 +3304,10 @@ namespace AlbeVik
                     m_trackingBlockInfo[blockIndex].RotationAngle = 0.0;
                 }
 
+                // A table without blocks has no block 0 to show.
+                if( trackingBlockNumber == 0 )
+                    return;
+
                 numericUpDownTrackingBlockIndex.Value = Convert.ToDecimal(0);
                 radioButtonTrackingBlockGood.Checked = m_trackingBlockInfo[0].BlockStatus == BLOCK_STATUS_GOOD;
                 radioButtonTrackingBlockBad.Checked = m_trackingBlockInfo[0].BlockStatus == BLOCK_STATUS_BAD;
@@ -3336,6 +3346,10 @@ namespace AlbeVik
                     m_trackingBlockInfo[blockIndex].RotationAngle = 0.0;
                 }
 
+                // A table without blocks has no block 0 to show.
+                if( trackingBlockNumber == 0 )
+                    return;
+
                 numericUpDownTrackingBlockIndex.Value = Convert.ToDecimal(0);
                 radioButtonTrackingBlockGood.Checked = m_trackingBlockInfo[0].BlockStatus == BLOCK_STATUS_GOOD;
                 radioButtonTrackingBlockBad.Checked = m_trackingBlockInfo[0].BlockStatus == BLOCK_STATUS_BAD;
@@ -3364,16 +3378,28 @@ namespace AlbeVik
 
         /// <summary>
         /// TrackingBlockInfo is changed through the parameter. The changes reach the array only if
-        /// the type is a reference type. Double.Parse throws on text that is not a number.
+        /// the type is a reference type. An angle that is not a number gives a message and leaves
+        /// the block as it was.
         /// </summary>
         private void TrackingBlockSet(FrodoLSLO.TrackingBlockInfo trackingBlockInfo)
         {
+            double rotationAngle;
+            try
+            {
+                rotationAngle = Double.Parse(textBoxTrackingAngle.Text);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Rotation angle is invalid:\n '" + ex.Message + "'");
+                return;
+            }
+
             trackingBlockInfo.BlockStatus = radioButtonTrackingBlockGood.Checked ? BLOCK_STATUS_GOOD : BLOCK_STATUS_BAD;
             trackingBlockInfo.OffsetX = Convert.ToInt32(numericUpDownTrackingTX.Value);
             trackingBlockInfo.OffsetY = Convert.ToInt32(numericUpDownTrackingTY.Value);
             trackingBlockInfo.RotationCenterX = Convert.ToInt32(numericUpDownTrackingCX.Value);
             trackingBlockInfo.RotationCenterY = Convert.ToInt32(numericUpDownTrackingCY.Value);
-            trackingBlockInfo.RotationAngle = Double.Parse(textBoxTrackingAngle.Text);
+            trackingBlockInfo.RotationAngle = rotationAngle;
         }
 
         private void buttonTrackingSet_Click(object sender, System.EventArgs e)

@@ -109,6 +109,13 @@ namespace AlbeVik.Tests
                 s.Click("buttonTrackingApply");
                 s.Until(() => s.Get<TextBox>("textBoxFrameCountOCT").Text.EndsWith(": 1"), "the scan past block 0");
                 s.Click("buttonFreezeOCT");
+
+                // An angle that is not a number is refused with a message; the block stays as it was.
+                s.Get<RadioButton>("radioButtonTrackingBlockBad").Checked = true;
+                s.Get<TextBox>("textBoxTrackingAngle").Text = "abc";
+                s.Click("buttonTrackingSet");
+                Assert.Contains(s.Boxes, box => box.Contains("Rotation angle is invalid"));
+                Assert.Equal(new object[] { 1u, 12.5 }, new object[] { States(s)[0], s.Get<FrodoLSLO.TrackingBlockInfo[]>("m_trackingBlockInfo")[0].RotationAngle });
             });
         }
 

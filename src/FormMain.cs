@@ -21,8 +21,8 @@ namespace AlbeVik
         const int MAX_LENGTH_GALVO_TABLE_OCT = 32;
         const int MAX_LENGTH_GALVO_TABLE_LSLO = 32;
 
-        const int BLT_REFLECT_RIGHT_LEFT = 1;
-        const int BLT_REFLECT_UP_DOWN = 2;
+        const int BLT_ROTATE_90 = 1;
+        const int BLT_ROTATE_270 = 2;
 
         const UInt32 BLOCK_STATUS_GOOD = 1;
         const UInt32 BLOCK_STATUS_BAD = 2;
@@ -109,8 +109,8 @@ namespace AlbeVik
         private System.Windows.Forms.TextBox textBoxPeriodMinLSLO;
         private System.Windows.Forms.TextBox textBoxPeriodMaxOCT;
         private System.Windows.Forms.TextBox textBoxPeriodMinOCT;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label labelPeriodMaxLSLO;
+        private System.Windows.Forms.Label labelPeriodMinLSLO;
         private System.Windows.Forms.Label labelPeriodMaxOCT;
         private System.Windows.Forms.Label labelPeriodMinOCT;
         private System.Windows.Forms.TextBox textBoxFrameCountLSLO;
@@ -241,27 +241,27 @@ namespace AlbeVik
             Frodo.OCT.SetFrameNumber(100);
             Frodo.LSLO.SetFrameNumber(50);
 
-            int errorCode1 = 0;
-            string errorString1 = null;
+            int errorCodeOCT = 0;
+            string errorStringOCT = null;
 
             //
             // Check for required resources
             //
-            if (checkBoxEnableOCT.Checked && !Frodo.OCT.CheckResources(ref errorCode1, ref errorString1) )
+            if (checkBoxEnableOCT.Checked && !Frodo.OCT.CheckResources(ref errorCodeOCT, ref errorStringOCT) )
             {
                 MessageBox.Show( "Check OCT resources failed!" +
-                    "\n\n\tError code= " + errorCode1.ToString() +
-                    "\n\tError string= " + errorString1, "Frodo Error" );
+                    "\n\n\tError code= " + errorCodeOCT.ToString() +
+                    "\n\tError string= " + errorStringOCT, "Frodo Error" );
                 checkBoxEnableOCT.Checked = false;
             }
 
-            int errorCode2 = 0;
-            string errorString2 = null;
-            if (checkBoxEnableLSLO.Checked && !Frodo.LSLO.CheckResources(ref errorCode2, ref errorString2) )
+            int errorCodeLSLO = 0;
+            string errorStringLSLO = null;
+            if (checkBoxEnableLSLO.Checked && !Frodo.LSLO.CheckResources(ref errorCodeLSLO, ref errorStringLSLO) )
             {
                 MessageBox.Show( "Check LSLO resources failed!" +
-                    "\n\n\tError code= " + errorCode2.ToString() +
-                    "\n\tError string= " + errorString2, "Frodo Error" );
+                    "\n\n\tError code= " + errorCodeLSLO.ToString() +
+                    "\n\tError string= " + errorStringLSLO, "Frodo Error" );
                 checkBoxEnableLSLO.Checked = false;
             }
 
@@ -330,8 +330,8 @@ namespace AlbeVik
             this.components = new System.ComponentModel.Container();
             this.groupBoxLSLO = new System.Windows.Forms.GroupBox();
             this.textBoxFrameCountLSLO = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.labelPeriodMaxLSLO = new System.Windows.Forms.Label();
+            this.labelPeriodMinLSLO = new System.Windows.Forms.Label();
             this.listBoxMessageLSLO = new System.Windows.Forms.ListBox();
             this.textBoxPeriodMaxLSLO = new System.Windows.Forms.TextBox();
             this.textBoxPeriodMinLSLO = new System.Windows.Forms.TextBox();
@@ -465,8 +465,8 @@ namespace AlbeVik
             // groupBoxLSLO
             // 
             this.groupBoxLSLO.Controls.Add(this.textBoxFrameCountLSLO);
-            this.groupBoxLSLO.Controls.Add(this.label1);
-            this.groupBoxLSLO.Controls.Add(this.label2);
+            this.groupBoxLSLO.Controls.Add(this.labelPeriodMaxLSLO);
+            this.groupBoxLSLO.Controls.Add(this.labelPeriodMinLSLO);
             this.groupBoxLSLO.Controls.Add(this.listBoxMessageLSLO);
             this.groupBoxLSLO.Controls.Add(this.textBoxPeriodMaxLSLO);
             this.groupBoxLSLO.Controls.Add(this.textBoxPeriodMinLSLO);
@@ -497,23 +497,23 @@ namespace AlbeVik
             this.textBoxFrameCountLSLO.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.toolTip.SetToolTip(this.textBoxFrameCountLSLO, "Frame Count");
             // 
-            // label1
+            // labelPeriodMaxLSLO
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(224, 535);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(60, 13);
-            this.label1.TabIndex = 18;
-            this.label1.Text = "Period Max";
+            this.labelPeriodMaxLSLO.AutoSize = true;
+            this.labelPeriodMaxLSLO.Location = new System.Drawing.Point(224, 535);
+            this.labelPeriodMaxLSLO.Name = "labelPeriodMaxLSLO";
+            this.labelPeriodMaxLSLO.Size = new System.Drawing.Size(60, 13);
+            this.labelPeriodMaxLSLO.TabIndex = 18;
+            this.labelPeriodMaxLSLO.Text = "Period Max";
             // 
-            // label2
+            // labelPeriodMinLSLO
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(93, 535);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(57, 13);
-            this.label2.TabIndex = 17;
-            this.label2.Text = "Period Min";
+            this.labelPeriodMinLSLO.AutoSize = true;
+            this.labelPeriodMinLSLO.Location = new System.Drawing.Point(93, 535);
+            this.labelPeriodMinLSLO.Name = "labelPeriodMinLSLO";
+            this.labelPeriodMinLSLO.Size = new System.Drawing.Size(57, 13);
+            this.labelPeriodMinLSLO.TabIndex = 17;
+            this.labelPeriodMinLSLO.Text = "Period Min";
             // 
             // listBoxMessageLSLO
             // 
@@ -2159,10 +2159,10 @@ namespace AlbeVik
             vScrollBarOCT.Enabled = true;
             vScrollBarOCT.Visible = Frodo.OCT.IsInit && !formDisplayOCT.FitToWindow;
 
-            // Either reflection flag swaps width and height on screen, so the scroll ranges are
+            // Either rotation flag swaps width and height on screen, so the scroll ranges are
             // swapped to match. The LSLO side tests for equality instead, so there a combined
             // value of 3 does not swap.
-            if( (formDisplayOCT.BltOptions & BLT_REFLECT_RIGHT_LEFT) != 0 || (formDisplayOCT.BltOptions & BLT_REFLECT_UP_DOWN) != 0 )
+            if( (formDisplayOCT.BltOptions & BLT_ROTATE_90) != 0 || (formDisplayOCT.BltOptions & BLT_ROTATE_270) != 0 )
             {
                 hScrollBarOCT.Maximum = frameHeight - 1;
                 vScrollBarOCT.Maximum = frameWidth - 1;
@@ -2246,7 +2246,7 @@ namespace AlbeVik
             vScrollBarLSLO.Enabled = true;
             vScrollBarLSLO.Visible = Frodo.LSLO.IsInit && !formDisplayLSLO.FitToWindow;
 
-            if( formDisplayLSLO.BltOptions == BLT_REFLECT_RIGHT_LEFT || formDisplayLSLO.BltOptions == BLT_REFLECT_UP_DOWN )
+            if( formDisplayLSLO.BltOptions == BLT_ROTATE_90 || formDisplayLSLO.BltOptions == BLT_ROTATE_270 )
             {
                 hScrollBarLSLO.Maximum = frameHeight - 1;
                 vScrollBarLSLO.Maximum = frameWidth - 1;
@@ -2365,7 +2365,7 @@ namespace AlbeVik
 
                 float angle = 0;
                 
-                if( (formDisplayOCT.BltOptions & BLT_REFLECT_RIGHT_LEFT) != 0 || (formDisplayOCT.BltOptions & BLT_REFLECT_UP_DOWN) != 0 )
+                if( (formDisplayOCT.BltOptions & BLT_ROTATE_90) != 0 || (formDisplayOCT.BltOptions & BLT_ROTATE_270) != 0 )
                 {
                     frameX = vScrollBarOCT.Value;
                     frameY = hScrollBarOCT.Value;
@@ -2389,7 +2389,7 @@ namespace AlbeVik
                         ratioY = Convert.ToSingle(panelHeight) / frameWidth;
                     }
 
-                    angle = (formDisplayOCT.BltOptions & BLT_REFLECT_RIGHT_LEFT) != 0 ? (float)-90 : (float)-270;
+                    angle = (formDisplayOCT.BltOptions & BLT_ROTATE_90) != 0 ? (float)-90 : (float)-270;
                 }
                 else
                 {
@@ -2424,7 +2424,7 @@ namespace AlbeVik
                     //
                     int surfaceWidth = frameWidth;
                     int surfaceHeight = frameHeight;
-                    if( (formDisplayOCT.BltOptions & BLT_REFLECT_RIGHT_LEFT) != 0 || (formDisplayOCT.BltOptions & BLT_REFLECT_UP_DOWN) != 0 )
+                    if( (formDisplayOCT.BltOptions & BLT_ROTATE_90) != 0 || (formDisplayOCT.BltOptions & BLT_ROTATE_270) != 0 )
                     {
                         int temp = surfaceWidth;
                         surfaceWidth = surfaceHeight;
@@ -2438,7 +2438,7 @@ namespace AlbeVik
 
                     // R 270 lays the picture against the panel's right edge, so the strip left of it is filled.
                     if(surfaceWidth < panelOCT.Width)
-                        graphic.FillRectangle(Brushes.Black, (formDisplayOCT.BltOptions & BLT_REFLECT_UP_DOWN) != 0 ? 0 : surfaceWidth, 0, panelOCT.Width - surfaceWidth, panelOCT.Height);
+                        graphic.FillRectangle(Brushes.Black, (formDisplayOCT.BltOptions & BLT_ROTATE_270) != 0 ? 0 : surfaceWidth, 0, panelOCT.Width - surfaceWidth, panelOCT.Height);
                 }
                 //
                 // Display with zoom
@@ -2680,8 +2680,8 @@ namespace AlbeVik
         private void buttonSetupReconstructionParametersOCT_Click(object sender, System.EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
-            FormReconstructionParametersOCT formConstructionParametersOCT = new FormReconstructionParametersOCT(ref Frodo);
-            formConstructionParametersOCT.ShowDialog(this);
+            FormReconstructionParametersOCT formReconstructionParametersOCT = new FormReconstructionParametersOCT(ref Frodo);
+            formReconstructionParametersOCT.ShowDialog(this);
             UpdateUI();
             panelOCT.Invalidate(false);
             this.Cursor = Cursors.Default;
@@ -2800,7 +2800,7 @@ namespace AlbeVik
 
                 float angle = 0;
 
-                if( formDisplayLSLO.BltOptions == BLT_REFLECT_RIGHT_LEFT || formDisplayLSLO.BltOptions == BLT_REFLECT_UP_DOWN )
+                if( formDisplayLSLO.BltOptions == BLT_ROTATE_90 || formDisplayLSLO.BltOptions == BLT_ROTATE_270 )
                 {
                     frameX = vScrollBarLSLO.Value;
                     frameY = hScrollBarLSLO.Value;
@@ -2820,7 +2820,7 @@ namespace AlbeVik
                         ratioY = Convert.ToSingle(panelHeight) / frameWidth;
                     }
 
-                    angle = formDisplayLSLO.BltOptions == BLT_REFLECT_RIGHT_LEFT ? (float)-90 : (float)-270;
+                    angle = formDisplayLSLO.BltOptions == BLT_ROTATE_90 ? (float)-90 : (float)-270;
                 }
                 else
                 {
@@ -2858,7 +2858,7 @@ namespace AlbeVik
 
                     // R 270 lays the picture against the panel's right edge, so the strip left of it is filled.
                     if(surfaceWidth < panelLSLO.Width)
-                        graphic.FillRectangle(Brushes.Black, formDisplayLSLO.BltOptions == BLT_REFLECT_UP_DOWN ? 0 : surfaceWidth, 0, panelLSLO.Width - surfaceWidth, panelLSLO.Height);
+                        graphic.FillRectangle(Brushes.Black, formDisplayLSLO.BltOptions == BLT_ROTATE_270 ? 0 : surfaceWidth, 0, panelLSLO.Width - surfaceWidth, panelLSLO.Height);
                 }
                 //
                 // Display with zoom

@@ -204,27 +204,27 @@ namespace AlbeVik
 
             DataRow dataRow;
             bool ok;
-            uint index = 0;
+            uint length = 0;
             double[] data = null;
             
             // fill data to datagrid view
             if (dataGridView == dataGridViewGalvoLeadIn)
             {
-                // The length call fills index with the sample count, and the buffer is sized from
+                // The length call fills length with the sample count, and the buffer is sized from
                 // it before the data call fills it.
-                ok = Frodo.LSLO.GetGalvoLeadInLength(ref index);
+                ok = Frodo.LSLO.GetGalvoLeadInLength(ref length);
                 if (ok)
                 {
-                    data = new double[index];
+                    data = new double[length];
                     ok = Frodo.LSLO.GetGalvoLeadInData(data);
                 }
             }
             else
             {
-                ok = Frodo.LSLO.GetGalvoLeadOutLength(ref index);
+                ok = Frodo.LSLO.GetGalvoLeadOutLength(ref length);
                 if (ok)
                 {
-                    data = new double[index];
+                    data = new double[length];
                     ok = Frodo.LSLO.GetGalvoLeadOutData(data);
                 }
             }
@@ -234,7 +234,7 @@ namespace AlbeVik
             if (ok)
             {
                 // fill data
-                for (uint i = 0; i < index; i++)
+                for (uint i = 0; i < length; i++)
                 {
                     dataRow = dataTable.NewRow();
                     dataRow.BeginEdit();

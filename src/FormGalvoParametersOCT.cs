@@ -210,8 +210,8 @@ namespace AlbeVik
 		/// </summary>
 		private void InitGalvoTableUI()
 		{
-			uint n = 0;
-			if(!Frodo.OCT.GetGalvoTableNumberMax(ref n))
+			uint numMax = 0;
+			if(!Frodo.OCT.GetGalvoTableNumberMax(ref numMax))
 			{
 				MessageBox.Show("Unable to retrive maximum number of galvo tables");
 				numericUpDownGalvoTableNumber.Enabled		= false;
@@ -238,7 +238,7 @@ namespace AlbeVik
 			numericUpDownGalvoTableNumber.Enabled	= true;
 			// At least two tables are allowed; the maximum comes from the device.
 			numericUpDownGalvoTableNumber.Minimum	= 2;
-			numericUpDownGalvoTableNumber.Maximum	= n;
+			numericUpDownGalvoTableNumber.Maximum	= numMax;
 			numericUpDownGalvoTableNumber.Increment	= 1;
 			numericUpDownGalvoTableNumber.Value		= num;
 
@@ -2211,7 +2211,7 @@ namespace AlbeVik
 		private void ModifyGalvoTablePositionX()
 		{
 			int			start			= Convert.ToInt32(numericUpDownModifyStartIndexX.Value);
-			int			task			= Convert.ToInt32(numericUpDownModifyLengthX.Value);
+			int			length			= Convert.ToInt32(numericUpDownModifyLengthX.Value);
 			int			startValue		= Convert.ToInt32(numericUpDownModifyStartValueX.Value);
 			int			endValue		= Convert.ToInt32(numericUpDownModifyEndValueX.Value);
 			CZM.Sdoct.Coreco.Api.FrodoOCT.GalvoTableEntry	entry			= new CZM.Sdoct.Coreco.Api.FrodoOCT.GalvoTableEntry();
@@ -2226,21 +2226,21 @@ namespace AlbeVik
 					MessageBox.Show("Unable to set galvo table entry");
 					return;
 				}
-				// Only entries inside [start, start + task) are changed; every other entry is read
+				// Only entries inside [start, start + length) are changed; every other entry is read
 				// and written back unchanged, so the whole table is rewritten on each call.
-				if(i >= start && i < start + task)
+				if(i >= start && i < start + length)
 				{
 					scannerPosition = startValue;
-					// With a length of 1 the divisor task - 1 would be zero, so a single entry
+					// With a length of 1 the divisor length - 1 would be zero, so a single entry
 					// just takes startValue.
-					if(task > 1)
+					if(length > 1)
 					{
 						// Linear interpolation across the range: entry i gets startValue + (i -
-						// start) * (endValue - startValue) / (task - 1), so the first entry is
+						// start) * (endValue - startValue) / (length - 1), so the first entry is
 						// startValue and the last is endValue. Example: start 0, length 5, 0 to
 						// 1000 gives 0, 250, 500, 750, 1000. The product is taken in long so a
 						// length up to 229376 times a span up to 65535 cannot overflow int.
-						scannerPosition += ((long) (i - start) * (long) (endValue - startValue)) / (long) (task - 1);
+						scannerPosition += ((long) (i - start) * (long) (endValue - startValue)) / (long) (length - 1);
 					}
 					entry.xPosition = (UInt16) scannerPosition;
 				}
@@ -2261,7 +2261,7 @@ namespace AlbeVik
 		private void ModifyGalvoTablePositionY()
 		{
 			int			start			= Convert.ToInt32(numericUpDownModifyStartIndexY.Value);
-			int			task			= Convert.ToInt32(numericUpDownModifyLengthY.Value);
+			int			length			= Convert.ToInt32(numericUpDownModifyLengthY.Value);
 			int			startValue		= Convert.ToInt32(numericUpDownModifyStartValueY.Value);
 			int			endValue		= Convert.ToInt32(numericUpDownModifyEndValueY.Value);
 			CZM.Sdoct.Coreco.Api.FrodoOCT.GalvoTableEntry	entry			= new CZM.Sdoct.Coreco.Api.FrodoOCT.GalvoTableEntry();
@@ -2274,16 +2274,16 @@ namespace AlbeVik
 					MessageBox.Show("Unable to set galvo table entry");
 					return;
 				}
-				if(i >= start && i < start + task)
+				if(i >= start && i < start + length)
 				{
 					scannerPosition = startValue;
 					// A length of 1 would divide by zero, so that single entry takes startValue.
-					if(task > 1)
+					if(length > 1)
 					{
 						// Same interpolation as for X: entry i gets startValue + (i - start) *
-						// (endValue - startValue) / (task - 1), worked in long. Example: start
+						// (endValue - startValue) / (length - 1), worked in long. Example: start
 						// 1024, length 3, 0 to 2048 gives 0, 1024, 2048 for entries 1024 to 1026.
-						scannerPosition += ((long) (i - start) * (long) (endValue - startValue)) / (long) (task - 1);
+						scannerPosition += ((long) (i - start) * (long) (endValue - startValue)) / (long) (length - 1);
 					}
 					entry.yPosition = (UInt16) scannerPosition;
 				}

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Xml.XPath;
-using System.Xml.Xsl;
 
 namespace AlbeVik
 {
@@ -218,10 +216,10 @@ namespace AlbeVik
         private void UpdateUI()
         {
             // brightness
-            trackBarBrightness.Enabled = checkBoxPseudoColor.Checked ? false : true;
+            trackBarBrightness.Enabled = !checkBoxPseudoColor.Checked;
 
             // contrast
-            trackBarContrast.Enabled = checkBoxPseudoColor.Checked ? false : true;
+            trackBarContrast.Enabled = !checkBoxPseudoColor.Checked;
         }
 
         /// <summary>

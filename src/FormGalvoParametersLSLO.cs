@@ -1159,7 +1159,7 @@ namespace AlbeVik
 
 			// Position entry will be increased by 'slope' on a subsequent galvo
 			// table index
-			curValue	= (double)startValue;  
+			curValue	= startValue;  
 			// The step is divided by the ramp length, not by length minus one, so the last written
 			// entry stops one step short of endValue. With start 0, end 65535 and length 1024 the
 			// step is about 63.999, and the last entry is about 65471.
@@ -1187,7 +1187,7 @@ namespace AlbeVik
 					// Adding 0.5 before truncating rounds to the nearest position. curValue always
 					// stays between startValue and endValue, both limited to 0..65535 by their
 					// controls, so the value fits in a ushort.
-					entry.setPoint = (ushort)(uint)(curValue + 0.5);
+					entry.setPoint = (ushort)(curValue + 0.5);
 					entry.actualPoint = entry.setPoint;
 					curValue += slope;
 				}
@@ -1269,11 +1269,9 @@ namespace AlbeVik
 				row[0] = i;
 				row[1] = entry.setPoint;
 				row[2] = entry.actualPoint;
-				// The ternary followed by != 0 turns the flag into a boolean, which is what the
-				// SOF and LOCK columns hold.
-				row[3] = (entry.startOfFrame	? 1 : 0) != 0;
+				row[3] = entry.startOfFrame;
 				row[4] = entry.doRetrieve;
-				row[5] = (entry.doLocking		? 1 : 0) != 0;
+				row[5] = entry.doLocking;
 			
 				// Adding new data row to data table 
 				dataTable.LoadDataRow(row, true);
@@ -1650,7 +1648,7 @@ namespace AlbeVik
 			numericUpDownTableRepeatStartIndex.Value = tableRepeatStartIndex;
 			
 			// Change activate button
-			buttonTableIndexActivate.Enabled		= !(tableIndexCur == tableIndexActive);
+			buttonTableIndexActivate.Enabled		= tableIndexCur != tableIndexActive;
 
 			// Disable all Apply buttons
 			buttonTableLengthApply.Enabled			= false;

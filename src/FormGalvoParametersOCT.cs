@@ -1638,8 +1638,8 @@ namespace AlbeVik
 			uint						row		= Convert.ToUInt32(e.Row[0]);												// get new row
 			CZM.Sdoct.Coreco.Api.FrodoOCT.GalvoTableEntry	entry	= new CZM.Sdoct.Coreco.Api.FrodoOCT.GalvoTableEntry();	// reconstruct new entry
 
-			entry.xPosition		= (UInt16) Convert.ToUInt16(e.Row[1]);
-			entry.yPosition		= (UInt16) Convert.ToUInt16(e.Row[2]);
+			entry.xPosition		= Convert.ToUInt16(e.Row[1]);
+			entry.yPosition		= Convert.ToUInt16(e.Row[2]);
 			entry.startOfFrame	= Convert.ToBoolean(e.Row[3]);
 			entry.startOfFlyback= Convert.ToBoolean(e.Row[4]);
 			entry.doReconstruct	= Convert.ToBoolean(e.Row[5]);
@@ -1730,7 +1730,7 @@ namespace AlbeVik
 				tableLength						= newLength;
 				tableRepeatStartIndex			= newTableRepeatStartIndex;
 				numericUpDownTableLength.Value	= newLength;
-				numericUpDownTableRepeatStartIndex.Value = (decimal) newTableRepeatStartIndex;
+				numericUpDownTableRepeatStartIndex.Value = newTableRepeatStartIndex;
 
 				InitDataGrid(index);
 			}
@@ -1831,7 +1831,7 @@ namespace AlbeVik
 
 			// Create new data table
 			dataTable = new System.Data.DataTable("MyDataTable");
-			Array primaryKey;
+			System.Data.DataColumn[] primaryKey;
 
 			// Add required columns
 			System.Data.DataColumn dataColumn;
@@ -1901,7 +1901,7 @@ namespace AlbeVik
 			dataTable.Columns.Add(dataColumn);
 
 			// Setting primary key
-			dataTable.PrimaryKey = (DataColumn[]) primaryKey;
+			dataTable.PrimaryKey = primaryKey;
 
 			// Initialize data grid table style
 
@@ -2052,7 +2052,7 @@ namespace AlbeVik
 			numericUpDownTableLength.Value			= tableLength;
 			numericUpDownTableRepeatStartIndex.Value= tableRepeatStartIndex;
 			// Activate is offered only for a table that is not already active.
-			buttonTableIndexActivate.Enabled		= (index == tableIndexActive) ? false : true;
+			buttonTableIndexActivate.Enabled		= index != tableIndexActive;
 			buttonTableLengthApply.Enabled			= false;
 			buttonTableRepeatStartIndexApply.Enabled= false;
 		}
@@ -2111,11 +2111,11 @@ namespace AlbeVik
 
 				// frameHeight is never zero here: the constructor falls back to 1024 when it
 				// cannot be read.
-				entry.startOfFrame		= ((i % frameHeight) == 0) ? true : false;
-				entry.startOfFlyback	= ((i % frameHeight) == 0) ? true : false;
+				entry.startOfFrame		= (i % frameHeight) == 0;
+				entry.startOfFlyback	= (i % frameHeight) == 0;
 
-				entry.doBackground		= (i < frameHeight) ? true : false;
-				entry.doReconstruct		= (i < frameHeight) ? false : true;
+				entry.doBackground		= i < frameHeight;
+				entry.doReconstruct		= i >= frameHeight;
 				entry.doHorzFlip		= false;
 						
 				if(!Frodo.OCT.SetGalvoTableEntry(tableIndex, i, entry))
@@ -2525,7 +2525,7 @@ namespace AlbeVik
 
 		private void buttonGalvoTableFlybackApply_Click(object sender, System.EventArgs e)
 		{
-			Frodo.OCT.EnableGalvoTableFlyback((comboBoxGalvoTableFlyback.SelectedIndex == 0) ? true : false);
+			Frodo.OCT.EnableGalvoTableFlyback(comboBoxGalvoTableFlyback.SelectedIndex == 0);
 			buttonGalvoTableFlybackApply.Enabled = false;
 		}
 

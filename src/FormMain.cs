@@ -2083,8 +2083,8 @@ namespace AlbeVik
             if (frameCount > 1)
             {
                 float frameRate = stats.FrameRate;
-                float periodMin = (float)stats.PeriodMin / 1000.0f;
-                float periodMax = (float)stats.PeriodMax / 1000.0f;
+                float periodMin = stats.PeriodMin / 1000.0f;
+                float periodMax = stats.PeriodMax / 1000.0f;
 
                 textBoxFrameCountOCT.Text = frameCount.ToString() + " : " + sliceIndex.ToString();
                 textBoxFrameRateOCT.Text = frameRate.ToString("00.00") + " fps";
@@ -2109,8 +2109,8 @@ namespace AlbeVik
             if( frameCount > 1 )
             {
                 float frameRate = stats.FrameRate;
-                float periodMin = (float)stats.PeriodMin / 1000.0f;
-                float periodMax = (float)stats.PeriodMax / 1000.0f;
+                float periodMin = stats.PeriodMin / 1000.0f;
+                float periodMax = stats.PeriodMax / 1000.0f;
 
                 textBoxFrameCountLSLO.Text = frameCount.ToString() + " : " + sliceIndex.ToString();
                 textBoxFrameRateLSLO.Text = frameRate.ToString("00.00") + " fps";
@@ -2389,7 +2389,7 @@ namespace AlbeVik
                         ratioY = Convert.ToSingle(panelHeight) / frameWidth;
                     }
 
-                    angle = (formDisplayOCT.BltOptions & BLT_ROTATE_90) != 0 ? (float)-90 : (float)-270;
+                    angle = (formDisplayOCT.BltOptions & BLT_ROTATE_90) != 0 ? -90.0f : -270.0f;
                 }
                 else
                 {
@@ -2627,12 +2627,12 @@ namespace AlbeVik
                 {
                     // Every frameHeight entries the pattern restarts, so each row of entries marks
                     // one frame start.
-                    galvoTableEntry.startOfFrame = galvoTableEntryIndex % frameHeight == 0 ? true : false;
-                    galvoTableEntry.startOfFlyback = galvoTableEntryIndex % frameHeight == 0 ? true : false;
+                    galvoTableEntry.startOfFrame = galvoTableEntryIndex % frameHeight == 0;
+                    galvoTableEntry.startOfFlyback = galvoTableEntryIndex % frameHeight == 0;
                     // The first frameHeight entries are the background pass; every later entry is
                     // reconstructed.
-                    galvoTableEntry.doBackground = galvoTableEntryIndex < frameHeight ? true : false;
-                    galvoTableEntry.doReconstruct = galvoTableEntryIndex >= frameHeight ? true : false;
+                    galvoTableEntry.doBackground = galvoTableEntryIndex < frameHeight;
+                    galvoTableEntry.doReconstruct = galvoTableEntryIndex >= frameHeight;
                     // Sweeps x from 0 to 65535 across one frame and y the opposite way. Example:
                     // frameHeight 5 gives x = 0, 16383, 32767, 49151, 65535. A frameHeight of 1
                     // keeps x at 0.
@@ -2820,7 +2820,7 @@ namespace AlbeVik
                         ratioY = Convert.ToSingle(panelHeight) / frameWidth;
                     }
 
-                    angle = formDisplayLSLO.BltOptions == BLT_ROTATE_90 ? (float)-90 : (float)-270;
+                    angle = formDisplayLSLO.BltOptions == BLT_ROTATE_90 ? -90.0f : -270.0f;
                 }
                 else
                 {
@@ -3077,7 +3077,7 @@ namespace AlbeVik
 
                 for (UInt32 galvoTableEntryIndex = 0; galvoTableEntryIndex < galvoLength; galvoTableEntryIndex++)
                 {
-                    galvoTableEntry.startOfFrame = galvoTableEntryIndex % frameHeight == 0 ? true : false;
+                    galvoTableEntry.startOfFrame = galvoTableEntryIndex % frameHeight == 0;
                     galvoTableEntry.doLocking = true;
                     galvoTableEntry.doRetrieve = false;
                     galvoTableEntry.setPoint = Convert.ToUInt16(65535 * (galvoTableEntryIndex % frameHeight) / (frameHeight - 1));
@@ -3213,7 +3213,7 @@ namespace AlbeVik
             if (Frodo.OCT.IsReconstructionEnabled())
             {
                 byte[] data = new byte[frameWidth * frameHeight];
-                if (Frodo.OCT.ReadFrameRect(curFrameIndexOCT, 0, 0, frameWidth, frameHeight, data) == true)
+                if (Frodo.OCT.ReadFrameRect(curFrameIndexOCT, 0, 0, frameWidth, frameHeight, data))
                 {
                     binWriter.Write(data, 0, frameWidth * frameHeight);
                 }
@@ -3221,7 +3221,7 @@ namespace AlbeVik
             else
             {
                 UInt16[] data = new UInt16[frameWidth * frameHeight];
-                if (Frodo.OCT.ReadFrameRect16bit(curFrameIndexOCT, 0, 0, frameWidth, frameHeight, data) == true)
+                if (Frodo.OCT.ReadFrameRect16bit(curFrameIndexOCT, 0, 0, frameWidth, frameHeight, data))
                 {
                     for (int i = 0; i < frameWidth * frameHeight; i++)
                         binWriter.Write(data[i]);
@@ -3308,7 +3308,7 @@ namespace AlbeVik
                 if( trackingBlockNumber == 0 )
                     return;
 
-                numericUpDownTrackingBlockIndex.Value = Convert.ToDecimal(0);
+                numericUpDownTrackingBlockIndex.Value = 0;
                 radioButtonTrackingBlockGood.Checked = m_trackingBlockInfo[0].BlockStatus == BLOCK_STATUS_GOOD;
                 radioButtonTrackingBlockBad.Checked = m_trackingBlockInfo[0].BlockStatus == BLOCK_STATUS_BAD;
                 numericUpDownTrackingTX.Value = Convert.ToDecimal(m_trackingBlockInfo[0].OffsetX);
@@ -3350,7 +3350,7 @@ namespace AlbeVik
                 if( trackingBlockNumber == 0 )
                     return;
 
-                numericUpDownTrackingBlockIndex.Value = Convert.ToDecimal(0);
+                numericUpDownTrackingBlockIndex.Value = 0;
                 radioButtonTrackingBlockGood.Checked = m_trackingBlockInfo[0].BlockStatus == BLOCK_STATUS_GOOD;
                 radioButtonTrackingBlockBad.Checked = m_trackingBlockInfo[0].BlockStatus == BLOCK_STATUS_BAD;
                 numericUpDownTrackingTX.Value = Convert.ToDecimal(m_trackingBlockInfo[0].OffsetX);

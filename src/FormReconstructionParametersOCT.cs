@@ -1806,7 +1806,7 @@ namespace AlbeVik
 		private void buttonApplyInverseRangeFactor_Click(object sender, EventArgs e)
 		{
 			double value;
-			try { value = (double)double.Parse(textBoxInverseRangeFactor.Text); }
+			try { value = double.Parse(textBoxInverseRangeFactor.Text); }
 			catch (Exception ex)
 			{
 				MessageBox.Show("Inverse range factor value is invalid:\n '" + ex.Message + "'");
@@ -1826,7 +1826,7 @@ namespace AlbeVik
 		private void buttonApplyScalingFactor_Click(object sender, EventArgs e)
 		{
 			double value;
-			try { value = (double)double.Parse(textBoxScalingFactor.Text); }
+			try { value = double.Parse(textBoxScalingFactor.Text); }
 			catch (Exception ex)
 			{
 				MessageBox.Show("Scaling factor value is invalid:\n '" + ex.Message + "'");
@@ -1848,7 +1848,7 @@ namespace AlbeVik
 			ushort value;
 			// ushort.Parse rejects negative numbers, numbers above 65535 and decimals such as the
 			// designer default "0.0". The catch reports these.
-			try { value = (ushort)ushort.Parse(textBoxEnfaceNormalizationFactor.Text); }
+			try { value = ushort.Parse(textBoxEnfaceNormalizationFactor.Text); }
 			catch (Exception ex)
 			{
 				MessageBox.Show("Enface normalization factor value is invald:\n '" + ex.Message + "'");
@@ -1867,7 +1867,7 @@ namespace AlbeVik
 		{
 			ushort value;
 			// Values outside 0–65535 fail to parse here and never reach the device.
-			try { value = (ushort)ushort.Parse(textBoxBackgroundLines.Text); }
+			try { value = ushort.Parse(textBoxBackgroundLines.Text); }
 			catch (Exception ex)
 			{
 				MessageBox.Show("Background lines value is invalid:\n '" + ex.Message + "'");

@@ -270,16 +270,10 @@ namespace AlbeVik {
         /// false if the device refuses them.
         /// </summary>
         private bool SetTrackingPrms(uint tableIndex) {
-            uint sliceIndex = (uint)numericUpDownSliceIndex.Value;
-            uint numberOfSlices = (uint)numericUpDownSliceNumber.Value;
-            uint numberOfSlicesPerBlock = (uint)numericUpDownSliceNumberPerBlock.Value;
-            int synchronizationDelay = (int)numericUpDownSynchronizationDelay.Value;
-
-
-            trackingPrms.SlideIndex = sliceIndex;
-            trackingPrms.SlideNumber = numberOfSlices;
-            trackingPrms.SliceNumberPerBlock = numberOfSlicesPerBlock;
-            trackingPrms.SynchronizationDelay = synchronizationDelay;
+            trackingPrms.SlideIndex = (uint)numericUpDownSliceIndex.Value;
+            trackingPrms.SlideNumber = (uint)numericUpDownSliceNumber.Value;
+            trackingPrms.SliceNumberPerBlock = (uint)numericUpDownSliceNumberPerBlock.Value;
+            trackingPrms.SynchronizationDelay = (int)numericUpDownSynchronizationDelay.Value;
 
 
             if (!Frodo.LSLO.SetTrackingPrms(tableIndex, trackingPrms)) {
@@ -294,9 +288,7 @@ namespace AlbeVik {
         }
 
         private void checkBoxTracking_CheckedChanged(object sender, EventArgs e) {
-            bool enabled = checkBoxTracking.Checked;
-
-            if (!Frodo.LSLO.EnableTracking(enabled)) {
+            if (!Frodo.LSLO.EnableTracking(checkBoxTracking.Checked)) {
                 Frodo.DisplayErrorMessage("EnableTracking has failed!", "Frodo Error");
                 // Reloading sets the checkbox back to the state the device reports.
                 InitUI(tableIndex);
